@@ -7,10 +7,9 @@ public class AltarStar : MonoBehaviour {
 	
 	public GameObject[] altarShards;
 	/// <summary>
-	/// Starts at 1, so element 0 of altarShards is never placed by a click; only indices 1 and up
-	/// are filled.
+	/// The index of the next slot of altarShards to fill, from 0.
 	/// </summary>
-	public int shardsCollected = 1;
+	public int shardsCollected = 0;
 	public bool isLight;
 	public GameObject completedStar;
 	public GameObject altars;
@@ -46,13 +45,11 @@ public class AltarStar : MonoBehaviour {
 				shardsCollected++;
 				//remove the shard from the player's shard count
 				pScript.removeShard(isLight);
-			}
-			
-			//if we have full shards, then we have completed the star
-			if(shardsCollected == altarShards.Length){
-				// Fires on every click once full, so the completion can be scheduled again on
-				// later clicks.
-				Invoke("OnCompleteStar",1.0f);
+				
+				//if we have full shards, then we have completed the star
+				if(shardsCollected == altarShards.Length){
+					Invoke("OnCompleteStar",1.0f);
+				}
 			}
 			
 		}

@@ -47,6 +47,7 @@ public class DarkWaveScript : MonoBehaviour {
 			darkWorld.SetActive(true);
 			// Resets the light wave timer so it counts from this arrival in the dark world.
 			lightWave.GetComponent<LightWaveScript>().ResetStartTime();
+			darkVoice.GetComponent<DarkVoiceScript>().EnteringWorld();
 			animator.Play("idleWave");
 			// The light world is switched off 0.1s later, after the dark world is active and the
 			// player is moved.

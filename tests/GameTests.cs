@@ -138,7 +138,7 @@ public class GameTests {
 		CompleteStars();
 		Do("wait 4.4");
 		Assert.False(Active("GreyWorld"));
-		Do("wait 0.2");
+		Do("wait 0.14");
 		Assert.True(Active("GreyWorld"));
 		Assert.Equal(Game.Find("CollisionPoint").transform.position, Game.Find("LightStar").transform.position);
 		Assert.Equal(Game.Find("CollisionPoint").transform.position, Game.Find("DarkStar").transform.position);
