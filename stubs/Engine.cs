@@ -24,8 +24,9 @@ namespace UnityEngine {
 			Screen.lockCursor = false;
 		}
 
-		// Time moves on, due Invoke calls run (a float's rounding aside), each enabled script on an active object runs Start
-		// once, then the host's events (clicks, triggers) happen, then Update and OnGUI run.
+		// Time moves on, due Invoke calls run (a float's rounding aside), each enabled script on an
+		// active object runs Start once, the host's events (clicks, triggers) happen, then Update
+		// and OnGUI run.
 		public static void Frame (Action events = null) {
 			frames++;
 			drawn.Clear();

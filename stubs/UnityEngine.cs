@@ -125,16 +125,16 @@ namespace UnityEngine {
 
 	public class AudioSource : Behaviour {
 		public AudioClip clip;
-		public bool isPlaying;
+		bool playing;
 
 		public void Play () {
-			isPlaying = true;
+			playing = true;
 			PlayOneShot(clip);
 		}
 
 		public void Stop () {
-			if (isPlaying) Engine.Report("stop " + clip.name + " on " + name);
-			isPlaying = false;
+			if (playing) Engine.Report("stop " + clip.name + " on " + name);
+			playing = false;
 		}
 
 		public void PlayOneShot (AudioClip c) {
@@ -146,7 +146,7 @@ namespace UnityEngine {
 	}
 
 	public class Animator : Behaviour {
-		public string state;
+		string state;
 
 		public void Play (string stateName) {
 			if (stateName != state) Engine.Report("animation " + stateName + " on " + name);
