@@ -34,8 +34,10 @@ namespace UnityEngine {
 				invokes.Remove(due);
 				if (due.Item2) Call(due.Item2, due.Item3, null);
 			}
-			StartScripts();
-			if (events != null) events();
+			if (events != null) {
+				StartScripts();
+				events();
+			}
 			List<MonoBehaviour> live = StartScripts();
 			foreach (string method in new[] { "Update", "OnGUI" }) {
 				foreach (MonoBehaviour b in live) {

@@ -39,7 +39,7 @@ namespace UnityEngine {
 		}
 
 		internal override bool Gone { get { return destroyed || (transform.parent != null && transform.parent.gameObject.Gone); } }
-		public bool activeInHierarchy { get { return active && !Gone && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+		public bool activeInHierarchy { get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 
